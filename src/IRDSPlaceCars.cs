@@ -70,6 +70,7 @@ public class IRDSPlaceCars : MonoBehaviour
         {
             driverNames.Add(LoadVariables.driversNames[i]);
         }
+        writeCurrentDriverIndex(false);
 
         IRDSStatistics statistic = FindObjectOfType(typeof(IRDSStatistics)) as IRDSStatistics;
         statistic.laps = LoadVariables.laps;
@@ -515,9 +516,9 @@ public class IRDSPlaceCars : MonoBehaviour
             LoadVariables.levelOfAICarsMax = LoadVariables.driverSettings.Length - 1;
         }
 
-        // The integer Random.Range excludes the maximum, so tier levelOfAICarsMax is picked only
-        // when min equals max. Min 0 and max 3 give tiers 0 to 2.
-        int diff = Random.Range(LoadVariables.levelOfAICarsMin, LoadVariables.levelOfAICarsMax);
+        // The integer Random.Range excludes its upper bound, so it is one above levelOfAICarsMax,
+        // the highest tier allowed. Min 0 and max 3 give tiers 0 to 3.
+        int diff = Random.Range(LoadVariables.levelOfAICarsMin, LoadVariables.levelOfAICarsMax + 1);
 
         // The float Random.Range includes both ends, so equal min and max give a fixed value.
         AIDriver.AggressivenessOnBrake = Random.Range(LoadVariables.driverSettings[diff].AggressivenessOnBrakeMin, LoadVariables.driverSettings[diff].AggressivenessOnBrakeMax);

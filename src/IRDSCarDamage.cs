@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class IRDSCarDamage : MonoBehaviour
+{
+    public bool disableDamage = false;
+}
