@@ -55,6 +55,7 @@ public static class RaceScene
         car.AddComponent<IRDSCarDamage>();
         car.AddComponent<IRDSPlayerControls>();
         GameObject body = new GameObject();
+        body.name = "Body";
         body.transform.parent = car.transform;
         body.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { new Material(carShader), new Material(Shader.Find("IRDS/Glass")) };
         Resources.Add(path, car);
