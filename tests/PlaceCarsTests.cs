@@ -58,7 +58,7 @@ public class PlaceCarsTests
         Assert.Equal("Player", player.playerName);
         Assert.Equal(menu.selectedCarColor[0], Paint(player).GetColor("_Color"));
         Assert.Equal(new[] { "Ana", "Ben", "Carla", "Dario" }, cars.Where(car => !IsPlayer(car)).Select(car => car.playerName));
-        Assert.All(cars, car => Assert.NotNull(car.GetComponentsInChildren<IRDSObjectDepthPointFinder>().Single().transform.parent));
+        Assert.All(cars, car => Assert.Equal(new Vector3(0, 2, 25), car.GetComponentsInChildren<IRDSObjectDepthPointFinder>().Single().transform.localPosition));
         Assert.Equal(3, ((IRDSStatistics)UnityEngine.Object.FindObjectOfType(typeof(IRDSStatistics))).laps);
         Assert.Same(menu.driversNames, CurrentLevelSettings().driversNames);
         Assert.Equal(menu.laps, CurrentLevelSettings().laps);
