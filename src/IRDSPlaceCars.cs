@@ -298,17 +298,17 @@ public class IRDSPlaceCars : MonoBehaviour
                             {
                                 foreach (string colorPropertyName in LoadVariables.shaderColorPropertyName)
                                 {
-                                    if (meshMaterial.shader.name.ToString() == validShader.name.ToString())
+                                    if (meshMaterial.shader.name == validShader.name)
                                     {
                                         // The player always takes the first entry of
                                         // selectedCarColor.
-                                        meshMaterial.SetColor(colorPropertyName, (Color)LoadVariables.selectedCarColor[0]);   //Car Color. 
+                                        meshMaterial.SetColor(colorPropertyName, LoadVariables.selectedCarColor[0]);   //Car Color. 
                                     }
                                 }
                             }
-                            else if (meshMaterial.shader.name.ToString() == validShader.name.ToString())
+                            else if (meshMaterial.shader.name == validShader.name)
                             {
-                                meshMaterial.SetColor("_Color", (Color)LoadVariables.selectedCarColor[0]);   //Car Color. 
+                                meshMaterial.SetColor("_Color", LoadVariables.selectedCarColor[0]);   //Car Color. 
                             }
                         }
                     }
@@ -389,7 +389,7 @@ public class IRDSPlaceCars : MonoBehaviour
                     {
                         foreach (Shader validShader in LoadVariables.carShader)
                         {
-                            if (meshMaterial.shader.name.ToString() == validShader.name.ToString())
+                            if (meshMaterial.shader.name == validShader.name)
                             {
                                 if (LoadVariables.shaderColorPropertyName.Length > 0)
                                 {
@@ -403,7 +403,7 @@ public class IRDSPlaceCars : MonoBehaviour
                                         {
                                             // carAiColors is indexed like the names, so it needs
                                             // at least as many entries as opponents placed.
-                                            meshMaterial.SetColor(colorPropertyName, (Color)LoadVariables.carAiColors[lastDriverNameAssigned]);//AI Color
+                                            meshMaterial.SetColor(colorPropertyName, LoadVariables.carAiColors[lastDriverNameAssigned]);//AI Color
                                         }
                                     }
                                 }
@@ -413,7 +413,7 @@ public class IRDSPlaceCars : MonoBehaviour
                                 }
                                 else
                                 {
-                                    meshMaterial.SetColor("_Color", (Color)LoadVariables.carAiColors[lastDriverNameAssigned]);//AI Color
+                                    meshMaterial.SetColor("_Color", LoadVariables.carAiColors[lastDriverNameAssigned]);//AI Color
                                 }
                             }
                         }
