@@ -86,10 +86,10 @@ public class IRDSPlaceCars : MonoBehaviour
         if (LoadVariables.carsFolders.Length > 0)
         {
             System.Array.Resize<Object>(ref sCarPrefabs, 0);
-            foreach (string added in LoadVariables.carsFolders)
+            foreach (string carsFolder in LoadVariables.carsFolders)
             {
-                Object[] carsPrefabsAux = Resources.LoadAll(added, typeof(GameObject));//Cargamos los prefabs de los coches
-                Object carPrefabAux = Resources.Load(added + "/" + LoadVariables.selectedCar);
+                Object[] carsPrefabsAux = Resources.LoadAll(carsFolder, typeof(GameObject));//Cargamos los prefabs de los coches
+                Object carPrefabAux = Resources.Load(carsFolder + "/" + LoadVariables.selectedCar);
                 int auxLength = sCarPrefabs.Length;
                 // The pool grows by each folder's count, and the new prefabs are appended after
                 // the existing ones. With folders of 3 and 4 prefabs, the pool ends at 7.
@@ -286,9 +286,9 @@ public class IRDSPlaceCars : MonoBehaviour
                 createDepthPointForCamera(carPrefab.transform);//Build Depth Point. 
 
                 MeshRenderer[] meshes = carPrefab.GetComponentsInChildren<MeshRenderer>();
-                foreach (MeshRenderer media in meshes)
+                foreach (MeshRenderer meshRenderer in meshes)
                 {
-                    foreach (Material meshMaterial in media.materials)
+                    foreach (Material meshMaterial in meshRenderer.materials)
                     {
                         // Only materials whose shader name matches one of the listed car shaders
                         // are recoloured. If no property names are configured, "_Color" is used.
@@ -383,9 +383,9 @@ public class IRDSPlaceCars : MonoBehaviour
 
                 createDepthPointForCamera(carPrefab.transform);
 
-                foreach (MeshRenderer media in meshes)
+                foreach (MeshRenderer meshRenderer in meshes)
                 {
-                    foreach (Material meshMaterial in media.materials)
+                    foreach (Material meshMaterial in meshRenderer.materials)
                     {
                         foreach (Shader validShader in LoadVariables.carShader)
                         {
